@@ -39,7 +39,7 @@ public class GPGroundScript : MonoBehaviour {
 		//Save current scores for scores scene
 		PlayerPrefs.SetInt ("Recent Scores", scores);
 
-		if (PlayerPrefs.GetInt ("Recent Score") < 0) {
+		if (PlayerPrefs.GetInt ("Recent Scores") < 0) {
 			if(AdPlayed){
 				GameObject core = GameObject.Find ("GP");
 				GPScript script = core.GetComponent<GPScript>();
