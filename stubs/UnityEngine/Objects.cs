@@ -19,7 +19,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new List<Component>();
 
 		// A new object enters the scene, as in Unity; Engine.Prefab takes it out again.
 		public GameObject(string name)
