@@ -30,7 +30,7 @@ public static class Scenes
 	{
 		Place("Main Camera", 0, 0).AddComponent<Camera>();
 		MMScript menu = Place("MM", 3, 4).AddComponent<MMScript>();
-		menu.GOEnemyObject = Root(Prefab("enemy", 3, 4));
+		menu.GOEnemyObject = Root(Prefab("enemy", 3, 4, true));
 		menu.GOCloudObject = Cloud<GOCloudScript>();
 		Ground().AddComponent<MMGroundScript>();
 		Button("play", 0);
@@ -46,9 +46,7 @@ public static class Scenes
 		groundScript.GPSkin = new GUISkin();
 		groundScript.GameOver = new AudioClip { name = "GameOver" };
 		GPScript game = Place("GP", 3, 5.5f).AddComponent<GPScript>();
-		game.enemy = Prefab("enemy", 3, 5.5f);
-		game.enemy.rigidbody2D.gravityScale = game.gravityScaleValue;
-		game.GPEnemyObject = Root(game.enemy);
+		game.GPEnemyObject = Root(Prefab("enemy", 3, 5.5f, true));
 		GameObject friend = Prefab("friend", 3, 5);
 		friend.AddComponent<GPFriendScript>();
 		game.GPFriendObject = Root(friend);
@@ -66,7 +64,7 @@ public static class Scenes
 	{
 		Place("Main Camera", 0, 0).AddComponent<Camera>();
 		GOScript scores = Place("GO", 3, 4).AddComponent<GOScript>();
-		scores.GOEnemyObject = Root(Prefab("enemy", 3, 4));
+		scores.GOEnemyObject = Root(Prefab("enemy", 3, 4, true));
 		scores.GOCloudObject = Cloud<GOCloudScript>();
 		Text("Scores", "").AddComponent<GOScores>();
 		Text("CompanyName", "Company Name").AddComponent<GOCompanyNameScript>();
@@ -110,14 +108,15 @@ public static class Scenes
 		return source;
 	}
 
-	// A prefab kept out of the scene: a root with a child that holds the sprite, the collider and the
-	// Rigidbody2D, since the scripts destroy the parent of what they touch. Returns the child.
-	static GameObject Prefab(string name, float x, float y)
+	// A prefab kept out of the scene: a root with a child that holds the sprite and the collider, since
+	// the scripts destroy the parent of what they touch. The Rigidbody2D goes on the child, or on the
+	// root for an enemy, whose copy GPScript places and weighs as a whole. Returns the child.
+	static GameObject Prefab(string name, float x, float y, bool bodyOnRoot = false)
 	{
 		GameObject root = Place(char.ToUpper(name[0]) + name.Substring(1), x, y);
 		GameObject part = Solid(new GameObject(name), name, 1, 1);
 		part.transform.parent = root.transform;
-		part.AddComponent<Rigidbody2D>();
+		(bodyOnRoot ? root : part).AddComponent<Rigidbody2D>();
 		Engine.Prefab(root);
 		return part;
 	}

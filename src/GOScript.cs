@@ -84,8 +84,8 @@ public class GOScript : MonoBehaviour
 	{
 
 
-		Instantiate(GOEnemyObject);
-		GOEnemyObject.transform.position = new Vector3(transform.position.x - RandomRange * Random.value,
+		GameObject enemy = (GameObject)Instantiate(GOEnemyObject);
+		enemy.transform.position = new Vector3(transform.position.x - RandomRange * Random.value,
                                                         transform.position.y,
                                                          transform.position.z);
 

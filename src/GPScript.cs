@@ -34,14 +34,14 @@ public class GPScript : MonoBehaviour {
 		}
 	
 		void CreateEnemy(){
-				Instantiate(GPEnemyObject);
-				GPEnemyObject.transform.position = new Vector2(transform.position.x - RandomRange * Random.value, transform.position.y);
+				enemy = (GameObject)Instantiate(GPEnemyObject);
+				enemy.transform.position = new Vector2(transform.position.x - RandomRange * Random.value, transform.position.y);
 				enemy.rigidbody2D.gravityScale = gravityScaleValue;
 		}
 
 		void CreateFriend(){
-				Instantiate(GPFriendObject);
-				GPFriendObject.transform.position = new Vector2(transform.position.x , transform.position.y - Random.value);
+				GameObject friend = (GameObject)Instantiate(GPFriendObject);
+				friend.transform.position = new Vector2(transform.position.x , transform.position.y - Random.value);
 				PlayerPrefs.SetInt ("Recent Scores", scores);
 		}
 
@@ -81,8 +81,8 @@ public class GPScript : MonoBehaviour {
 		void CreateEnemyTap(){
 				Taps++;
 				if (Taps == 5) {
-						Instantiate(GPEnemyObject);
-						GPEnemyObject.transform.position = new Vector2(transform.position.x - RandomRange * Random.value, transform.position.y);
+						enemy = (GameObject)Instantiate(GPEnemyObject);
+						enemy.transform.position = new Vector2(transform.position.x - RandomRange * Random.value, transform.position.y);
 						enemy.rigidbody2D.gravityScale = 0.5f;
 						Taps=0;
 				}

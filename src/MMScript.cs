@@ -46,8 +46,8 @@ public class MMScript : MonoBehaviour {
 
 		//Create a new enemy prefab
 		
-		Instantiate(GOEnemyObject);
-		GOEnemyObject.transform.position = new Vector3(transform.position.x - RandomRange * Random.value, transform.position.y, transform.position.z);
+		GameObject enemy = (GameObject)Instantiate(GOEnemyObject);
+		enemy.transform.position = new Vector3(transform.position.x - RandomRange * Random.value, transform.position.y, transform.position.z);
 		
 	}
 

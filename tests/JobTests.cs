@@ -108,7 +108,7 @@ public class JobTests : GameTest
 	{
 		Level(2);
 		Run("frames 127");
-		float[] gravity = Engine.objects.Where(o => o.name == "enemy").Select(o => o.rigidbody2D.gravityScale).ToArray();
+		float[] gravity = Engine.objects.Where(o => o.name == "Enemy(Clone)").Select(o => o.rigidbody2D.gravityScale).ToArray();
 		Assert.Equal(3, gravity.Length);
 		Assert.True(gravity[0] < gravity[1] && gravity[1] < gravity[2]);
 		Assert.Equal(new Vector2(-1, 0), GameObject.Find("Cloud(Clone)").rigidbody2D.velocity);
