@@ -196,9 +196,7 @@ public class GOScript : MonoBehaviour
 
 			if (isChallenging == true && isSharing == false)
 			{
-				FacebookDelegate myCallback = LogCallback;
-
-				FB.AppRequest("I killed " + recentScores + ", Beat me, if you can", null, null, null, null, string.Empty, string.Empty, myCallback);
+				FB.AppRequest("I killed " + recentScores + ", Beat me, if you can", null, null, null, null, string.Empty, string.Empty, LogCallback);
 			} 
 			if (isSharing == true && isChallenging == false)
 			{

@@ -157,8 +157,7 @@ public class GPGroundScript : MonoBehaviour {
 	
 	void AuthCallback (FBResult result) {
 		if (FB.IsLoggedIn) {
-			FacebookDelegate callback_ = new FacebookDelegate(LogCallback);
-			FB.AppRequest("Play Crazy Crow with me, and Beat my Scores, if you can", null, null, null, null, string.Empty, string.Empty, callback_);
+			FB.AppRequest("Play Crazy Crow with me, and Beat my Scores, if you can", null, null, null, null, string.Empty, string.Empty, LogCallback);
 			Time.timeScale = 0;
 		}
 		else{
