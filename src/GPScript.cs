@@ -71,8 +71,7 @@ public class GPScript : MonoBehaviour {
 				CreateEnemyTap();
 			}
 				} else if (Input.GetMouseButtonUp (0)) {
-						Vector2 mousePostion = Input.mousePosition;
-						fire (mousePostion);
+						fire (Input.mousePosition);
 						CreateEnemyTap ();
 				}
 		#endregion
