@@ -140,23 +140,23 @@ public class GOScript : MonoBehaviour
 			Touch myTouch = Input.GetTouch(0);
 
 
-			RaycastHit2D Touchhit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(myTouch.position), Vector2.zero);
+			RaycastHit2D touchHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(myTouch.position), Vector2.zero);
 			
 
-			if (Touchhit.collider != null)
+			if (touchHit.collider != null)
 			{
-				if (Touchhit.collider.GetComponent<SpriteRenderer>().sprite.name == "play")
+				if (touchHit.collider.GetComponent<SpriteRenderer>().sprite.name == "play")
 				{
 					Application.LoadLevel(2);
 					
 					
 				}
-				if (Touchhit.collider.GetComponent<SpriteRenderer>().sprite.name == "share" && isSharing == false)
+				if (touchHit.collider.GetComponent<SpriteRenderer>().sprite.name == "share" && isSharing == false)
 				{
 					share();
 
 				}	
-				if (Touchhit.collider.GetComponent<SpriteRenderer>().sprite.name == "challenge" && isChallenging == false)
+				if (touchHit.collider.GetComponent<SpriteRenderer>().sprite.name == "challenge" && isChallenging == false)
 				{
 					challenge();
 

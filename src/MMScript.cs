@@ -72,10 +72,10 @@ public class MMScript : MonoBehaviour {
 	if (Input.touchCount > 0) {
 						Touch touch = Input.GetTouch (0);
 		
-		RaycastHit2D hit1 = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position), Vector2.zero);
+		RaycastHit2D touchHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position), Vector2.zero);
 		
-		if(hit1.collider != null){
-			if(hit1.collider.GetComponent<SpriteRenderer>().sprite.name == "play"){
+		if(touchHit.collider != null){
+			if(touchHit.collider.GetComponent<SpriteRenderer>().sprite.name == "play"){
 				Application.LoadLevel(2);
 			}
 		}
