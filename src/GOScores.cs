@@ -20,12 +20,12 @@ public class GOScores : MonoBehaviour
 		}
 
 
-		int TotalScores = PlayerPrefs.GetInt("High Scores");
+		int NewHighScores = PlayerPrefs.GetInt("High Scores");
 
 		this.GetComponent<GUIText>().pixelOffset = new Vector2(Screen.width / 2,
                                                         26 * Screen.height / 50);
 
-		this.GetComponent<GUIText>().text = "Score: " + RecentScores + "\nHigh Scores: " + TotalScores;
+		this.GetComponent<GUIText>().text = "Score: " + RecentScores + "\nHigh Scores: " + NewHighScores;
 		// Font is 24 at 320 pixels wide, so 640 pixels wide gives 48.
 		this.GetComponent<GUIText>().fontSize = 24 * Screen.width / 320;
 
