@@ -51,7 +51,7 @@ public class GPBulletScript : MonoBehaviour {
 			GPScript script = core.GetComponent <GPScript>();
 			script.scores -= 5; 
 		}
-		Destroy (gameObject.GetComponent<Transform>().gameObject.GetComponentInParent<Transform>().parent.gameObject);
+		Destroy (gameObject.GetComponentInParent<Transform>().parent.gameObject);
 	}
 
 }
